@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+    /// <summary>
+    /// Receives a finished result. R must implement Result, so its status can always be read.
+    /// </summary>
+    public interface ResultCallback<R> where R:Result
+    {
+        void onResult(R arg_Result_1);
+    }
+}

@@ -1,0 +1,74 @@
+using UnityEngine;
+/// <summary>
+/// Moves the bullet from the shot start to the hit point in three distance phases, then calls the
+/// head shot and destroys itself.
+/// </summary>
+public class Follow : MonoBehaviour
+{
+	private EnemyBodyParts _refEnemyToDie;
+	private Vector3 EnemyPos;
+	private Vector3 MyPos;
+	private float Totaldistance;
+	public Camera BulletCamera;
+	public GameObject MyBullet;
+	private bool flag1;
+	private bool flag2;
+	private bool destroyFlag;
+	/// <summary>
+	/// The hit point must be set before Start, which measures the total distance from it.
+	/// </summary>
+	public void HitPoint(Vector3 HitPoint)
+	{
+		EnemyPos = HitPoint;
+		flag1 = true;
+	}
+	public void StartPoint(Vector3 Startingpoint)
+	{
+		MyPos = Startingpoint;
+		flag2 = true;
+	}
+	private void Start()
+	{
+		// Totaldistance uses the values set by HitPoint and StartPoint, so both must be called
+		// before the first frame.
+		Totaldistance = Vector3.Distance(MyPos, EnemyPos);
+		_refEnemyToDie = UnityEngine.Object.FindObjectOfType<EnemyBodyParts>();
+	}
+	private void Update()
+	{
+		if (flag1)
+		{
+			// The phases compare vector lengths from the origin, not the distance moved along the
+			// path: fast until a quarter, slow with a camera orbit up to 40 percent, then fast
+			// again.
+			if (MyPos.magnitude + Totaldistance / 4f >= base.transform.localPosition.magnitude)
+			{
+				UnityEngine.Time.timeScale = 1f;
+				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 40f * UnityEngine.Time.deltaTime);
+			}
+			else if (MyPos.magnitude + Totaldistance / 4f < base.transform.localPosition.magnitude && (double)MyPos.magnitude + (double)Totaldistance / 2.5 >= (double)base.transform.localPosition.magnitude)
+			{
+				UnityEngine.Time.timeScale = 1f;
+				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 5f * UnityEngine.Time.deltaTime);
+				UnityEngine.Time.timeScale = 1.5f;
+				BulletCamera.transform.RotateAround(MyBullet.transform.position, Vector3.up, UnityEngine.Time.deltaTime * 10f);
+			}
+			else if ((double)MyPos.magnitude + (double)Totaldistance / 2.5 < (double)base.transform.localPosition.magnitude)
+			{
+				UnityEngine.Time.timeScale = 1f;
+				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 40f * UnityEngine.Time.deltaTime);
+				BulletCamera.transform.LookAt(EnemyPos);
+			}
+			// Exact equality of float lengths; the kill only fires when MoveTowards lands exactly
+			// on EnemyPos.
+			if (base.transform.localPosition.magnitude == EnemyPos.magnitude)
+			{
+				// Hits whichever EnemyBodyParts FindObjectOfType returned at Start, not
+				// necessarily the body that was shot.
+				_refEnemyToDie.HeadShot();
+				GameRecord.AimInvoker = 1;
+				UnityEngine.Object.Destroy(base.gameObject);
+			}
+		}
+	}
+}
