@@ -54,7 +54,7 @@ public class EnemyController : MonoBehaviour
 		GameRecord.TankWayIndex = 0;
 		GameRecord.HeliWayIndex = 0;
 		levelcontainer _refLevel = levelcontainer.Load("Items");
-		for (int i = 0; i < _refLevel.Levels.Length; i++)
+		for (int i = 0; i < _refLevel.Levels.Count; i++)
 		{
 			if (GameRecord.SelectedLevel == _refLevel.Levels[i].name)
 			{
