@@ -163,7 +163,7 @@ public class LevelSelection : MonoBehaviour
         {
             gunName = "BAZUKA!!";
         }
-        Discription.text = "Mission : " + GameRecord.SelectedMission + "\n" + "Level : " + GameRecord.LevelInvoked;
+        Discription.text = "Mission : " + GameRecord.SelectedMission + "\n" + "Level : " + GameRecord.LevelInvoked + "\n" + gunName;
 
         money.text = (num*50).ToString();
         gold.text = (num*2).ToString();
