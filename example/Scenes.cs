@@ -125,6 +125,7 @@ namespace Example
             Menu("health", go => Placeholders.Add<HealthMenu>(go, ("BGs", 4)));
             Menu("9mmMenu", go => Placeholders.Add<PistolMenu>(go));
             Menu("SniperMenu", go => Placeholders.Add<SniperMenu>(go));
+            Menu("MiniGunMenu", go => Placeholders.Add<MiniGunMenu>(go));
             Menu("Ak47Menu", go => Placeholders.Add<Ak47Menu>(go));
             Menu("BazukaMenu", go => Placeholders.Add<BazukaMenu>(go));
             Menu("UpgradePistolMenu", go => Placeholders.Add<UpgradePistolMenu>(go, ("MainSlider", 5), ("BackSlider", 5)));

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shop page for the rifle at weapon index 2; it shows exactly one of Buy, Equip or Equipped
+/// Shop page for the rifle at weapon index 4; it shows exactly one of Buy, Equip or Equipped
 /// depending on stored state.
 /// </summary>
 public class Ak47Menu : MonoBehaviour {
@@ -16,7 +16,7 @@ public class Ak47Menu : MonoBehaviour {
 	/// Compared with StoreRecord.EquipedGun and UnlockedWeapon, so it must match this weapon's
 	/// slot.
 	/// </summary>
-	int index = 2;
+	int index = 4;
 	void Awake()
 	{
 
@@ -128,11 +128,11 @@ public class Ak47Menu : MonoBehaviour {
 
 	public void BuyButtonFunc()
 	{
-		// Buying needs the weapon unlocked (index at or below UnlockedWeapon) and at least 3000
+		// Buying needs the weapon unlocked (index at or below UnlockedWeapon) and at least 4000
 		// coins; otherwise only a log line results and nothing changes.
 		if (index <= StoreRecord.UnlockedWeapon)
 		{
-			if (GameRecord.CollectedCoins >= 3000) 
+			if (GameRecord.CollectedCoins >= 4000) 
 			
 			{
 
@@ -144,7 +144,7 @@ public class Ak47Menu : MonoBehaviour {
 
 
 
-				GameRecord.CollectedCoins -= 3000;
+				GameRecord.CollectedCoins -= 4000;
 				// After buying the rifle is owned but not equipped, so the Equip button is shown.
 				EquipedButton.gameObject.SetActive(false);
 				EquipButton.gameObject.SetActive(true);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sniper shop panel, weapon number 4. It has three states: equipped, bought but not equipped, and
+/// Sniper shop panel, weapon number 2. It has three states: equipped, bought but not equipped, and
 /// not bought.
 /// </summary>
 public class SniperMenu : MonoBehaviour
@@ -11,7 +11,7 @@ public class SniperMenu : MonoBehaviour
     public Button BuyButton;
     public Button EquipedButton;
     public Button EquipButton;
-    private int index = 4;
+    private int index = 2;
 
     /// <summary>
     /// The branches are checked in order, so the equipped state wins even when sniperBought is also
@@ -111,19 +111,19 @@ public class SniperMenu : MonoBehaviour
         Destroy(gameObject);
     }
     /// <summary>
-    /// Costs 4000 coins and requires index 4 to be at most StoreRecord.UnlockedWeapon. Locked or
+    /// Costs 3000 coins and requires index 2 to be at most StoreRecord.UnlockedWeapon. Locked or
     /// too-poor attempts only log and change nothing.
     /// </summary>
     public void BuyButtonFunc()
     {
         if (index <= StoreRecord.UnlockedWeapon)
         {
-            if (GameRecord.CollectedCoins >= 4000)
+            if (GameRecord.CollectedCoins >= 3000)
             {
                 // The purchase is recorded before coins are taken. Both happen together inside the
                 // check, so coins never go negative here.
                 StoreRecord.sniperBought = 1;
-                GameRecord.CollectedCoins -= 4000;
+                GameRecord.CollectedCoins -= 3000;
 
                 // After buying, the panel switches to the Equip state in place, so the player can
                 // equip without reopening the panel.
@@ -159,7 +159,7 @@ public class SniperMenu : MonoBehaviour
 
 
     /// <summary>
-    /// Makes weapon 4 the equipped gun. The Buy button is not touched, since Equip is only
+    /// Makes weapon 2 the equipped gun. The Buy button is not touched, since Equip is only
     /// reachable after a purchase.
     /// </summary>
     public void EquipButtonFunc()
