@@ -155,10 +155,162 @@ namespace Example
 
         static void LevelPrefabs()
         {
+            Menu("Objective", go => Placeholders.Add<Objective>(go));
+            Menu("Pause", go => Placeholders.Add<PauseMenu>(go));
+            Menu("MissionFailed", go => Placeholders.Add<MissionFailed>(go));
+            Menu("AwardPopUp", go => Placeholders.Add<AwardPopUp>(go));
+            Menu("MissionCompleted", go => Placeholders.Add<MissionComplete>(go));
+            Menu("RateUsPopUp", go => Placeholders.Add<RateUsPopUp>(go));
         }
 
+        /// <summary>
+        /// The HUD, the camera with its guns, the ground and the enemy spawner. The camera looks
+        /// along +z from the origin and every spawn point lies on that line, so a shot through the
+        /// screen centre hits the nearest enemy.
+        /// </summary>
         static void PlayGame()
         {
+            GameObject canvas = new GameObject("GamePlayUICanvas");
+            canvas.AddComponent<RectTransform>();
+            UIController ui = Placeholders.Add<UIController>(canvas, ("BulletImgs", 101));
+            ui.Helth.maxValue = 100;
+            ui.Helth.value = 100;
+            Button reload = Placeholders.Make<Button>("ReloadButton", canvas);
+            Image zoomImage = Placeholders.Make<Image>("ZoomSliderImage", canvas);
+            Slider zoom = Placeholders.Make<Slider>("ZoomGameplaySlider", zoomImage.gameObject);
+            zoom.minValue = 15;
+            zoom.maxValue = 60;
+            Image bgZoom = Placeholders.Make<Image>("bgZoom", canvas);
+            Image crosshair = Placeholders.Make<Image>("crosshairImg", canvas);
+
+            GameObject camera = MainCamera();
+            Camera fps = camera.GetComponent<Camera>();
+            GunController aim = camera.AddComponent<GunController>();
+            BulletLauncher launcher = camera.AddComponent<BulletLauncher>();
+            Camera gunCamera = Placeholders.Make<Camera>("GunCamera", camera);
+            GameObject[] guns = new GameObject[6];
+            for (int i = 0; i < guns.Length; i++)
+            {
+                guns[i] = Placeholders.Make<GameObject>("Guns[" + i + "]", camera);
+                guns[i].AddComponent<Animator>();
+            }
+            guns[0].AddComponent<AnimatorFunctionality>();
+            aim.Guns = guns;
+            aim.FPScamera = fps;
+            aim.Gunview = gunCamera;
+            aim.minimumX = aim.minimumY = -60;
+            aim.maximumX = aim.maximumY = 60;
+            launcher.crossImg = crosshair;
+            launcher.zoomImg = bgZoom;
+            launcher.FpsCamera = fps;
+            launcher.GunCamera = gunCamera;
+            launcher.SmokeParticle = Engine.Prefab("SmokeParticle", go => { });
+            launcher.BulletMark = Engine.Prefab("BulletMark", go => { });
+            Placeholders.Fill(launcher);
+            launcher.muzzleFlash.AddComponent<selfDisable>();
+            for (int i = 1; i < guns.Length; i++)
+            {
+                MyGuns gun = guns[i].AddComponent<MyGuns>();
+                gun.index = i;
+                gun.Guns = guns;
+                gun.ReloadButton = reload;
+                gun.FireButton = ui.firebutton;
+                gun.MiniButton = ui.minibutton;
+                gun.ZoomSliderImage = zoomImage;
+                gun.ZoomGameplaySlider = zoom;
+                gun.bgZoom = bgZoom;
+                gun.crosshairImg = crosshair;
+                gun.FpsCamera = fps;
+                gun.GunCamera = gunCamera;
+                Placeholders.Fill(gun);
+            }
+
+            GameObject ground = new GameObject("Ground") { tag = "Ground" };
+            ground.transform.position = new Vector3(0, -1, 0);
+            ground.transform.localScale = new Vector3(2000, 1.2f, 2000);
+            ground.AddComponent<Collider>();
+
+            GameObject spawner = new GameObject("EnemyController");
+            EnemyController enemies = spawner.AddComponent<EnemyController>();
+            spawner.AddComponent<levelLoader>();
+            spawner.AddComponent<PositionLoader>();
+            enemies.Enemy1 = Engine.Prefab("Enemy1", go => Soldier(go, null));
+            enemies.Enemy2 = Engine.Prefab("Enemy2", Paratrooper);
+            enemies.smallboat = Engine.Prefab("smallboat", Boat);
+            GameObject rocket = Engine.Prefab("rocket", go => go.AddComponent<MoveRocket>().destPoint = camera);
+            enemies.tanker = Engine.Prefab("tanker", go => Tanker(go, rocket));
+            enemies.Helicop = Engine.Prefab("Helicop", Helicopter);
+            Placeholders.Fill(enemies, ("Enemypos", 21), ("boatpos", 6), ("Tankpos", 6), ("Tankpos2", 6), ("heliposs", 6), ("heliposs2", 6));
+            float distance = 8;
+            foreach (GameObject point in enemies.Enemypos.Concat(enemies.boatpos).Concat(enemies.Tankpos).Concat(enemies.Tankpos2)
+                .Concat(enemies.heliposs).Concat(enemies.heliposs2).Concat(new[] { enemies.Helipos, enemies.Helipos2 }))
+            {
+                point.transform.position = new Vector3(0, 0, distance);
+                point.AddComponent<DrawGizmos>();
+                distance += point.name.StartsWith("Enemypos") ? 2 : 5;
+            }
+        }
+
+        /// <summary>A soldier: its enemy script, an Animator, and a head and a body that take shots.</summary>
+        static void Soldier(GameObject go, GameObject parachute)
+        {
+            enemy soldier = go.AddComponent<enemy>();
+            soldier._parashoot = parachute;
+            Placeholders.Fill(soldier);
+            soldier.Helth.maxValue = 100;
+            go.AddComponent<Animator>();
+            BodyPart(soldier, "body", new Vector3(0, 0, 0), new Vector3(1.2f, 1, 1.2f));
+            BodyPart(soldier, "head", new Vector3(0, 0.8f, 0), new Vector3(0.6f, 0.6f, 0.6f));
+        }
+
+        static void BodyPart(enemy soldier, string part, Vector3 at, Vector3 size)
+        {
+            GameObject go = new GameObject(part) { tag = part };
+            go.transform.parent = soldier.transform;
+            go.transform.localPosition = at;
+            go.transform.localScale = size;
+            go.AddComponent<Collider>();
+            go.AddComponent<EnemyBodyParts>()._parentGameObject = soldier;
+        }
+
+        static void Paratrooper(GameObject go)
+        {
+            GameObject parachute = Placeholders.Make<GameObject>("_parashoot", go);
+            parachute.AddComponent<Animator>();
+            Soldier(go, parachute);
+            go.AddComponent<Rigidbody>();
+            go.AddComponent<CapsuleCollider>();
+        }
+
+        static void Boat(GameObject go)
+        {
+            Placeholders.Add<WayPoint>(go, ("WayPoints", 2));
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject soldier = Placeholders.Make<GameObject>("Enemy1", go);
+                soldier.transform.localPosition = new Vector3(0, 0, 1.5f * i);
+                Soldier(soldier, null);
+            }
+        }
+
+        static void Tanker(GameObject go, GameObject rocket)
+        {
+            go.tag = "Tanks";
+            go.transform.localScale = new Vector3(3, 2, 3);
+            go.AddComponent<Collider>();
+            Tank tank = go.AddComponent<Tank>();
+            tank.rocket = rocket;
+            Placeholders.Fill(tank);
+        }
+
+        static void Helicopter(GameObject go)
+        {
+            go.tag = "Helicops";
+            go.transform.localScale = new Vector3(4, 2, 4);
+            go.AddComponent<Collider>();
+            HeliCopter heli = Placeholders.Add<HeliCopter>(go, ("Helicopterwaypoints", 3));
+            heli.upperRooter.AddComponent<Rotatehelifan>();
+            heli.backRooter.AddComponent<roate_it>();
         }
     }
 }

@@ -56,9 +56,10 @@ public static class Play
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
-    public static bool Showing(Component c)
+    public static bool Showing(UnityEngine.Object o)
     {
-        return c.gameObject.activeInHierarchy;
+        GameObject go = o as GameObject ?? ((Component)o).gameObject;
+        return go.activeInHierarchy;
     }
 
     public static string Sprite(Component c)

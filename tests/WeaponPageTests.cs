@@ -50,7 +50,7 @@ public class WeaponPageTests
     }
 
     [Fact]
-    public void TheAk47EquippedOnItsPageIsTheAk47InTheLevelScreen()
+    public void TheAk47EquippedOnItsPageIsTheAk47InTheLevelScreenAndInPlay()
     {
         Start(setup: () =>
         {
@@ -65,6 +65,12 @@ public class WeaponPageTests
 
         Do("Ak47Menu.BackButton", "StoreMenu.BackButton", "MainMenu.playbutton", "MissionMenu.Mission1Button 1", "levelBtn1[1].Rotatefunc");
         Assert.EndsWith("AK47!!", Get<LevelSelection>().Discription.text);
+
+        Do("LevelMenu_1.NextButtonFunc", "wait 5");
+        Assert.True(Get<GunController>().Guns[4].activeSelf);
+        Assert.Equal(4, GameRecord.SelectedGun);
+        Do("Objective.tapButton", "UIController.ReloadButtonFunc", "UIController.FireButtonFunc");
+        Assert.Contains("Sound: Ak47Shoot", Output);
     }
 
     [Fact]

@@ -306,7 +306,8 @@ namespace UnityEngine
             foreach (Rigidbody body in components.OfType<Rigidbody>().Where(r => r.gameObject.activeInHierarchy).ToArray())
             {
                 Collider[] own = colliders.Where(c => c.gameObject == body.gameObject).ToArray();
-                foreach (Collider other in colliders.Where(c => c.gameObject != body.gameObject))
+                HashSet<GameObject> mine = new HashSet<GameObject>(Subtree(body.gameObject));
+                foreach (Collider other in colliders.Where(c => !mine.Contains(c.gameObject)))
                 {
                     bool touching = own.Any(c => !c.destroyed && Collider.Overlap(c, other));
                     if (!touching)
