@@ -82,7 +82,7 @@ namespace Example
             return error;
         }
 
-        public static void Wait(float seconds)
+        static void Wait(float seconds)
         {
             for (int i = (int)Math.Ceiling(seconds / Frame - 1e-6); i > 0; i--)
                 Engine.Step(Frame);

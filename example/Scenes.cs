@@ -198,8 +198,10 @@ namespace Example
             aim.Guns = guns;
             aim.FPScamera = fps;
             aim.Gunview = gunCamera;
-            aim.minimumX = aim.minimumY = -60;
-            aim.maximumX = aim.maximumY = 60;
+            aim.minimumX = -60;
+            aim.maximumX = 60;
+            aim.minimumY = -30;
+            aim.maximumY = 30;
             launcher.crossImg = crosshair;
             launcher.zoomImg = bgZoom;
             launcher.FpsCamera = fps;

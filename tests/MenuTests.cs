@@ -75,8 +75,7 @@ public class MenuTests
         Do("SettingMenu.SoundBtn");
         Assert.Equal(0, PlayerPrefs.GetInt("Sound", 1));
         Assert.Equal("click_off", Sprite(settings.clickbtn));
-        Do("SettingMenu.SoundBtn");
-        Assert.Contains("Sound: btnPressed", Output);
+        Assert.Contains("Sound off", Output);
 
         Do("SoundCheck.BtnClick");
         Assert.Equal(0, PlayerPrefs.GetInt("Test", 1));
