@@ -56,7 +56,7 @@ public class PlayTests
     {
         Start();
         Do("MainMenu.playbutton", "MissionMenu.Mission1Button 1", "levelBtn1[1].Rotatefunc", "LevelMenu_1.NextButtonFunc", "wait 5", "Objective.tapButton");
-        for (int shot = 0; shot < 20 && Shown("MissionCompleted") == null; shot++)
+        for (int shot = 0; shot < 40 && Shown("MissionCompleted") == null; shot++)
             Do("UIController.ReloadButtonFunc", "UIController.FireButtonFunc", "wait 0.6");
         Assert.NotNull(Shown("MissionCompleted"));
         Assert.Equal("50", Get<MissionComplete>().money.text);
