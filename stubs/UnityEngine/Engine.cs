@@ -150,18 +150,15 @@ namespace UnityEngine
             return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
         }
 
-        internal static void Added(MonoBehaviour b)
+        /// <summary>A script added while something is being built wakes when the build ends, else at once.</summary>
+        internal static void Added(Component c)
         {
+            if (!(c is MonoBehaviour b))
+                return;
             if (buildDepth > 0)
                 toAwake.Add(b);
             else
                 Awaken(b);
-        }
-
-        internal static void Added(Component c)
-        {
-            if (c is MonoBehaviour b)
-                Added(b);
         }
 
         static void Awaken(MonoBehaviour b)
