@@ -30,16 +30,29 @@ namespace Example
             booted = true;
         }
 
-        /// <summary>Loads the scene and runs two frames: its Start, then the Start of what that made.</summary>
+        /// <summary>Loads the scene and settles it.</summary>
         public static void Load(string scene)
         {
             Engine.LoadScene(scene);
-            Engine.Step(Frame);
-            Engine.Step(Frame);
+            Settle();
         }
 
-        /// <summary>Runs one command; returns why it could not, or null.</summary>
+        /// <summary>Runs frames until the scene loaded last has had two: its Start, then the Start of what that made.</summary>
+        static void Settle()
+        {
+            while (Engine.framesSinceLoad < 2)
+                Engine.Step(Frame);
+        }
+
+        /// <summary>Runs one command, leaving a scene that it loaded settled; returns why it could not, or null.</summary>
         public static string Command(string line)
+        {
+            string error = Run(line);
+            Settle();
+            return error;
+        }
+
+        static string Run(string line)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             try
@@ -59,6 +72,13 @@ namespace Example
                         Engine.Touches.Add(new Touch { position = new Vector2(v[0], v[1]), deltaPosition = new Vector2(v[2], v[3]) });
                         Engine.Step(Frame);
                         Engine.Touches.Clear();
+                        return null;
+                    case "slide":
+                        Slider slider = GameObject.Find(words[1])?.GetComponent<Slider>();
+                        if (slider == null)
+                            return "nothing to slide: " + words[1];
+                        slider.value = float.Parse(words[2], CultureInfo.InvariantCulture);
+                        Engine.Step(Frame);
                         return null;
                 }
             }
@@ -133,9 +153,9 @@ namespace Example
             {
                 Ray ray = camera.GetComponent<Camera>().ScreenPointToRay(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
                 RaycastHit hit;
-                sb.AppendLine(Physics.Raycast(ray, out hit)
+                sb.AppendLine((Physics.Raycast(ray, out hit)
                     ? "aim: " + Root(hit.collider.transform).name + " " + hit.collider.tag + " at " + Vector3.Distance(ray.origin, hit.point).ToString("0.0", CultureInfo.InvariantCulture) + " m"
-                    : "aim: nothing");
+                    : "aim: nothing") + ", field of view " + camera.GetComponent<Camera>().fieldOfView.ToString("0.#", CultureInfo.InvariantCulture));
             }
             return sb.ToString();
         }

@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 namespace Example
 {
     /// <summary>
-    /// The scenes and prefabs of ../shared/SCENES.md, built in code in their plainest working form:
+    /// The scenes and prefabs that the scripts load, built in code in their plainest working form:
     /// each prefab is a RectTransform with its script, the script's fields filled with placeholders.
     /// </summary>
     public static class Scenes
@@ -181,6 +181,7 @@ namespace Example
             zoom.minValue = 15;
             zoom.maxValue = 60;
             Image bgZoom = Placeholders.Make<Image>("bgZoom", canvas);
+            bgZoom.gameObject.SetActive(false);
             Image crosshair = Placeholders.Make<Image>("crosshairImg", canvas);
 
             GameObject camera = MainCamera();
@@ -284,9 +285,16 @@ namespace Example
             go.AddComponent<CapsuleCollider>();
         }
 
+        /// <summary>A boat with two soldiers that sails up to its first waypoint, 3 m nearer the camera.</summary>
         static void Boat(GameObject go)
         {
-            Placeholders.Add<WayPoint>(go, ("WayPoints", 2));
+            WayPoint way = Placeholders.Add<WayPoint>(go, ("WayPoints", 2));
+            way.go = true;
+            way.speed = 1;
+            way.MinDist = 0.5f;
+            way.WayPoints[0].transform.localPosition = new Vector3(0, 0, -3);
+            foreach (GameObject point in way.WayPoints)
+                point.AddComponent<StayPut>();
             for (int i = 0; i < 2; i++)
             {
                 GameObject soldier = Placeholders.Make<GameObject>("Enemy1", go);
@@ -313,6 +321,15 @@ namespace Example
             HeliCopter heli = Placeholders.Add<HeliCopter>(go, ("Helicopterwaypoints", 3));
             heli.upperRooter.AddComponent<Rotatehelifan>();
             heli.backRooter.AddComponent<roate_it>();
+        }
+    }
+
+    /// <summary>Leaves its parent once placed, so that it stays where it was put, as a scene object would.</summary>
+    class StayPut : MonoBehaviour
+    {
+        void Awake()
+        {
+            transform.parent = null;
         }
     }
 }

@@ -142,12 +142,12 @@ public class PartsTests
         Assert.Equal(1000 * Host.Frame, fan.transform.eulerAngles.y, 2);
         Assert.Equal(2000 * Host.Frame, rotor.transform.eulerAngles.y, 2);
         Do("wait 0.03");
-        Assert.False(flash.gameObject.activeSelf);
+        Assert.False(Showing(flash));
         flash.gameObject.SetActive(true);
         Do("wait 0.03");
-        Assert.True(flash.gameObject.activeSelf);
+        Assert.True(Showing(flash));
         Do("wait 0.03");
-        Assert.False(flash.gameObject.activeSelf);
+        Assert.False(Showing(flash));
     }
 
     [Fact]

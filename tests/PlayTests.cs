@@ -211,8 +211,8 @@ public class PlayTests
         GameObject[] guns = Get<GunController>().Guns;
         Do("UIController.SwitchButtonFunc", "wait 0.1");
         Assert.Equal(3, GameRecord.SelectedGun);
-        Assert.True(guns[3].activeSelf);
-        Assert.False(guns[1].activeSelf);
+        Assert.True(Showing(guns[3]));
+        Assert.False(Showing(guns[1]));
         Assert.Equal("0", ui.bulletcounttxt.text);
         Do("UIController.SwitchButtonFunc", "wait 0.1");
         Assert.Equal(5, GameRecord.SelectedGun);
@@ -238,16 +238,16 @@ public class PlayTests
     [Fact]
     public void ZoomSwapsTheCrosshairForTheScopeAndTheSliderSetsTheView()
     {
-        Level(1, () => StoreRecord.EquipedGun = 1);
+        Level(1, () => StoreRecord.EquipedGun = 2);
         MyGuns gun = Get<MyGuns>();
+        Assert.False(Showing(gun.bgZoom));
         Do("MyGuns.ZoomFunc1");
         Assert.True(GameRecord.isZoomed);
         Assert.True(Showing(gun.bgZoom));
         Assert.False(Showing(gun.crosshairImg));
         Assert.False(gun.GunCamera.enabled);
 
-        gun.ZoomGameplaySlider.value = 30;
-        Do("wait 0.1");
+        Do("slide ZoomGameplaySlider 30");
         Assert.Equal(30f, gun.FpsCamera.fieldOfView);
         Do("MyGuns.ZoomFunc2");
         Assert.False(GameRecord.isZoomed);
@@ -298,6 +298,17 @@ public class PlayTests
         Do("wait 0.5");
         Assert.Null(Shown("rocket"));
         Assert.Equal(66.5f, ui.Helth.value, 3);
+    }
+
+    [Fact]
+    public void ABoatSailsToItsWaypointAndStopsShortOfIt()
+    {
+        Level(1);
+        GameObject boat = (GameObject)Object.Instantiate(Get<EnemyController>().smallboat, new Vector3(0, 0, 20), Quaternion.identity);
+        Do("wait 2");
+        Assert.Equal(18f, boat.transform.position.z, 1);
+        Do("wait 2");
+        Assert.Equal(17.5f, boat.transform.position.z, 1);
     }
 
     [Fact]
@@ -380,6 +391,15 @@ public class PlayTests
         Assert.Equal(0, Application.loadedLevel);
         Assert.NotNull(Shown("GunsMenu"));
         Assert.False(GameRecord.gameFailed);
+    }
+
+    [Fact]
+    public void HomeFromAFailedLevelLeavesAMenuThatTakesTheNextPress()
+    {
+        Level(1);
+        Do("wait 100", "MissionFailed.Home", "MainMenu.playbutton");
+        Assert.NotNull(Shown("MissionMenu"));
+        Assert.DoesNotContain("Error", Output);
     }
 
     [Fact]
@@ -493,7 +513,7 @@ public class PlayTests
         Assert.Equal(10 * 15f / 7, camera.rotation.eulerAngles.y, 2);
         Do("touch 640 360 100 0");
         Assert.Equal(60f, camera.rotation.eulerAngles.y, 2);
-        Assert.Equal("aim: nothing", Host.Screen().Split('\n')[^2]);
+        Assert.StartsWith("aim: nothing,", Host.Screen().Split('\n')[^2]);
 
         Do("GunController.istriggerrelease", "touch 640 360 -100 0");
         Assert.Equal(60f, camera.rotation.eulerAngles.y, 2);

@@ -67,7 +67,7 @@ public class WeaponPageTests
         Assert.EndsWith("AK47!!", Get<LevelSelection>().Discription.text);
 
         Do("LevelMenu_1.NextButtonFunc", "wait 5");
-        Assert.True(Get<GunController>().Guns[4].activeSelf);
+        Assert.True(Showing(Get<GunController>().Guns[4]));
         Assert.Equal(4, GameRecord.SelectedGun);
         Do("Objective.tapButton", "UIController.ReloadButtonFunc", "UIController.FireButtonFunc");
         Assert.Contains("Sound: Ak47Shoot", Output);

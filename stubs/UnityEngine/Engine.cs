@@ -15,6 +15,8 @@ namespace UnityEngine
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         internal static double now;
         internal static int? sceneToLoad;
+        /// <summary>Frames run since the last scene load.</summary>
+        internal static int framesSinceLoad;
 
         static int buildDepth;
         static readonly List<MonoBehaviour> toAwake = new List<MonoBehaviour>();
@@ -91,6 +93,7 @@ namespace UnityEngine
         static void Load(int index)
         {
             sceneToLoad = null;
+            framesSinceLoad = 0;
             foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.kept).ToList())
                 DestroyNow(go);
             Application.loadedLevel = index;
@@ -104,6 +107,7 @@ namespace UnityEngine
         /// <summary>One frame: Start, collisions, Update, LateUpdate, due Invokes, then the end of the frame.</summary>
         public static void Step(float seconds)
         {
+            framesSinceLoad++;
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
             foreach (MonoBehaviour b in Behaviours())
@@ -194,7 +198,7 @@ namespace UnityEngine
                     yield return o;
         }
 
-        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject prefab = original as GameObject;
             if (ReferenceEquals(prefab, null) || prefab.build == null)
@@ -203,10 +207,8 @@ namespace UnityEngine
             {
                 GameObject go = new GameObject(prefab.name);
                 prefab.build(go);
-                if (position.HasValue)
-                    go.transform.position = position.Value;
-                if (rotation.HasValue)
-                    go.transform.rotation = rotation.Value;
+                go.transform.position = position;
+                go.transform.rotation = rotation;
                 return go;
             });
         }

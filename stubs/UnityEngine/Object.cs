@@ -45,11 +45,6 @@ namespace UnityEngine
             return name;
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Engine.Instantiate(original, null, null);
-        }
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             return Engine.Instantiate(original, position, rotation);
@@ -103,7 +98,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; internal set; }
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return active; } }
 
         internal bool activeInHierarchy
         {
