@@ -182,6 +182,7 @@ public class BulletLauncher : MonoBehaviour {
 
 					_refsoundManager.Tank_and_heli_blastFunc();
 
+					_refTank = hit.collider.gameObject.GetComponent<Tank>();
 					Invoke("KillTank",1f);
 
 				}else{
@@ -203,6 +204,7 @@ public class BulletLauncher : MonoBehaviour {
 					
 					_refsoundManager.Tank_and_heli_blastFunc();
 
+					_refHelicopter = hit.collider.gameObject.GetComponent<HeliCopter>();
 					Invoke("KillHelicopter",1f);
 
 				}else{
@@ -229,12 +231,12 @@ public class BulletLauncher : MonoBehaviour {
 	/// Invoke calls methods by name, so any rename of these must match the strings passed to
 	/// Invoke.
 	/// </summary>
-	public void KillHelicopter(int h){
+	public void KillHelicopter(){
 		
 		_refHelicopter.RecieveDamage(100f);
 	}
 
-	public void KillTank(int h){
+	public void KillTank(){
 		
 		_refTank.RecieveDamage(100f);
 	}

@@ -71,15 +71,14 @@ public class EnemyController : MonoBehaviour
 	}
 	private int GetEnemyPosIndex()
 	{
-		// Sets isEnemySlotAvailable from the last slot scanned, not from whether any slot is free.
+		// Sets isEnemySlotAvailable when any slot is free.
 		ResetEnemyPosArray();
 		// Random.Range with int bounds excludes the max, so temp is 1..20 and slot 20 of a
 		// 21-entry array is the last one used.
 		int temp = UnityEngine.Random.Range(1, 21);
 		if (isEnemySlotAvailable)
 		{
-			// This loop only ends if some slot is 0; if the flag says free while all 20 are taken
-			// it never returns.
+			// The flag says some slot is 0, so this loop ends.
 			while (enemyPosAvailable[temp] == 1)
 			{
 				temp = UnityEngine.Random.Range(1, 21);
@@ -88,8 +87,8 @@ public class EnemyController : MonoBehaviour
 			UnityEngine.Debug.Log("Temp : " + temp);
 			return temp;
 		}
-		// Reached when the scan ended on a taken slot: all marks are cleared so points can be
-		// reused, then temp is taken straight away.
+		// Reached when every slot is taken: all marks are cleared so points can be reused, then
+		// temp is taken straight away.
 		for (int i = 1; i < enemyPosAvailable.Length; i++)
 		{
 			enemyPosAvailable[i] = 0;
@@ -101,6 +100,7 @@ public class EnemyController : MonoBehaviour
 	}
 	private void ResetEnemyPosArray()
 	{
+		isEnemySlotAvailable = false;
 		for (int i = 1; i < enemyPosAvailable.Length; i++)
 		{
 			if (enemyPosAvailable[i] == 0)
@@ -108,7 +108,6 @@ public class EnemyController : MonoBehaviour
 				isEnemySlotAvailable = true;
 				continue;
 			}
-			isEnemySlotAvailable = false;
 			UnityEngine.Debug.Log("Slot Full, Resetting The Array");
 		}
 	}
@@ -139,6 +138,7 @@ public class EnemyController : MonoBehaviour
 	}
 	private void ResetPosArrayBoat()
 	{
+		isSlotAvailableBoat = false;
 		for (int i = 1; i < BoatPosAvailable.Length; i++)
 		{
 			if (BoatPosAvailable[i] == 0)
@@ -146,7 +146,6 @@ public class EnemyController : MonoBehaviour
 				isSlotAvailableBoat = true;
 				continue;
 			}
-			isSlotAvailableBoat = false;
 			UnityEngine.Debug.Log("Slot Full, Resetting The Array");
 		}
 	}
@@ -176,6 +175,7 @@ public class EnemyController : MonoBehaviour
 	}
 	private void ResetPosArrayTank()
 	{
+		isSlotAvailableTank = false;
 		for (int i = 1; i < TankPosAvailable.Length; i++)
 		{
 			if (TankPosAvailable[i] == 0)
@@ -183,7 +183,6 @@ public class EnemyController : MonoBehaviour
 				isSlotAvailableTank = true;
 				continue;
 			}
-			isSlotAvailableTank = false;
 			UnityEngine.Debug.Log("Slot Full, Resetting The Array");
 		}
 	}

@@ -32,28 +32,30 @@ public class Follow : MonoBehaviour
 		// Totaldistance uses the values set by HitPoint and StartPoint, so both must be called
 		// before the first frame.
 		Totaldistance = Vector3.Distance(MyPos, EnemyPos);
-		_refEnemyToDie = UnityEngine.Object.FindObjectOfType<EnemyBodyParts>();
+		// The body part that the bullet's path from the start point meets is the one that was hit.
+		RaycastHit hit;
+		if (Physics.Raycast(new Ray(MyPos, EnemyPos - MyPos), out hit))
+			_refEnemyToDie = hit.collider.gameObject.GetComponent<EnemyBodyParts>();
 	}
 	private void Update()
 	{
 		if (flag1)
 		{
-			// The phases compare vector lengths from the origin, not the distance moved along the
-			// path: fast until a quarter, slow with a camera orbit up to 40 percent, then fast
-			// again.
-			if (MyPos.magnitude + Totaldistance / 4f >= base.transform.localPosition.magnitude)
+			// The phases go by the distance moved from the start point: fast until a quarter, slow
+			// with a camera orbit up to 40 percent, then fast again.
+			if (Totaldistance / 4f >= Vector3.Distance(MyPos, base.transform.position))
 			{
 				UnityEngine.Time.timeScale = 1f;
 				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 40f * UnityEngine.Time.deltaTime);
 			}
-			else if (MyPos.magnitude + Totaldistance / 4f < base.transform.localPosition.magnitude && (double)MyPos.magnitude + (double)Totaldistance / 2.5 >= (double)base.transform.localPosition.magnitude)
+			else if (Totaldistance / 4f < Vector3.Distance(MyPos, base.transform.position) && (double)Totaldistance / 2.5 >= (double)Vector3.Distance(MyPos, base.transform.position))
 			{
 				UnityEngine.Time.timeScale = 1f;
 				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 5f * UnityEngine.Time.deltaTime);
 				UnityEngine.Time.timeScale = 1.5f;
 				BulletCamera.transform.RotateAround(MyBullet.transform.position, Vector3.up, UnityEngine.Time.deltaTime * 10f);
 			}
-			else if ((double)MyPos.magnitude + (double)Totaldistance / 2.5 < (double)base.transform.localPosition.magnitude)
+			else if ((double)Totaldistance / 2.5 < (double)Vector3.Distance(MyPos, base.transform.position))
 			{
 				UnityEngine.Time.timeScale = 1f;
 				base.transform.position = Vector3.MoveTowards(base.transform.position, EnemyPos, 40f * UnityEngine.Time.deltaTime);
@@ -63,8 +65,6 @@ public class Follow : MonoBehaviour
 			// on EnemyPos.
 			if (base.transform.localPosition.magnitude == EnemyPos.magnitude)
 			{
-				// Hits whichever EnemyBodyParts FindObjectOfType returned at Start, not
-				// necessarily the body that was shot.
 				_refEnemyToDie.HeadShot();
 				GameRecord.AimInvoker = 1;
 				UnityEngine.Object.Destroy(base.gameObject);

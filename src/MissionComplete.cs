@@ -156,9 +156,7 @@ public class MissionComplete : MonoBehaviour
 			}
 
 			GameRecord.SelectedLevel++;
-			// Level % 5 gives 0 on every fifth level, so the logged number is not the level within
-			// its mission.
-			Debug.Log ("Level" + GameRecord.SelectedLevel % 5 + " of mission " + GameRecord.SelectedMission + " is loaded");
+			Debug.Log ("Level" + ((GameRecord.SelectedLevel - 1) % 10 + 1) + " of mission " + GameRecord.SelectedMission + " is loaded");
 
 		}
 	}

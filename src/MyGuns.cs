@@ -416,24 +416,27 @@ public class MyGuns : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Indices here are shifted by one from those in Update, so gun 1 gets the sniper delay, gun 4
-	/// gets none, and 3 gets the bazooka delay.
+	/// Starts the selected gun's cooldown, with the same gun numbers as Update.
 	/// </summary>
 	public void FireButtonFunc()
 	{
-        if(GameRecord.SelectedGun == 0)
+        if(GameRecord.SelectedGun == 1)
         {
             TimeDelay = Time.time + PistolTimeDelay;
         }
-        else if(GameRecord.SelectedGun == 1)
+        else if(GameRecord.SelectedGun == 2)
         {
             TimeDelay = Time.time + SniperTimeDelay;
         }
-        else if(GameRecord.SelectedGun == 2)
+        else if(GameRecord.SelectedGun == 3)
         {
             TimeDelay = Time.time + MiniGunTimeDelay;
         }
-        else if(GameRecord.SelectedGun == 3)
+        else if(GameRecord.SelectedGun == 4)
+        {
+            TimeDelay = Time.time + Ak47TimeDelay;
+        }
+        else if(GameRecord.SelectedGun == 5)
         {
             TimeDelay = Time.time + BazukaTimeDelay;
         }

@@ -17,6 +17,7 @@ public class PauseMenu : MonoBehaviour
 
     public void ResumeButton()
     {
+        PlayerPrefs.SetInt("Music", 1);
         Time.timeScale = 1;
         GameRecord.gamePaused = false;
         Destroy(gameObject);

@@ -97,11 +97,13 @@ public class Tank : MonoBehaviour
     }
 
     /// <summary>
-    /// Damage past zero clamps health at zero; Die runs after half a second. Further hits during
-    /// that wait each schedule another Die, and each one lowers the enemy count again.
+    /// Damage past zero clamps health at zero; Die runs after half a second. Once health is zero
+    /// further hits are ignored, so Die is scheduled only once.
     /// </summary>
     public void RecieveDamage(float h)
     {
+        if (health <= 0)
+            return;
         health -= h;
         if (health <= 0)
         {

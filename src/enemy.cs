@@ -49,7 +49,7 @@ public class enemy : MonoBehaviour {
 			delayinfire = delayinfire + Time.deltaTime;
 			// The threshold is drawn again every frame, so a shot comes between 5 and 10 s,
 			// usually soon after 5 s. isFiring blocks overlapping shots.
-			if (delayinfire >= (5 + UnityEngine.Random.Range(0f,5f)) && isFiring == false) {
+			if (delayinfire >= (5 + UnityEngine.Random.Range(0f,5f)) && isFiring == false && isDie == false) {
 				isFiring = true;
 				Shoot ();
 				muzzleFlash.gameObject.SetActive (true);
@@ -68,7 +68,7 @@ public class enemy : MonoBehaviour {
         // Each shot always applies player damage; nothing here checks whether it hits.
         _uicontroller.DecreaseHealthfactor();
         _refsoundManager.EnemyFiringFunc();
-        var currentClipLength = _anim.GetCurrentAnimatorClipInfo(0).Length;
+        var currentClipLength = _anim.GetCurrentAnimatorClipInfo(0)[0].clip.length;
         Invoke("ResetToIdle", currentClipLength);
     }
 
@@ -85,7 +85,7 @@ public class enemy : MonoBehaviour {
     public void Die()
     {
         _anim.CrossFade("Die1", 0.05f);
-        var currentClipLength = _anim.GetCurrentAnimatorClipInfo(0).Length;
+        var currentClipLength = _anim.GetCurrentAnimatorClipInfo(0)[0].clip.length;
         Invoke("dstroy", currentClipLength);
     }
 
@@ -110,15 +110,18 @@ public class enemy : MonoBehaviour {
 
     /// <summary>
     /// Health runs from 100 and is mirrored to this enemy's slider. At zero or below, death starts
-    /// after 0.5 s.
+    /// after 0.5 s; a dying enemy takes no more hits and fires no more.
     /// </summary>
     public void RecieveDamage(float h)
     {
+        if (isDie)
+            return;
         health = health - h;
         Helth.value = health;
         if (health <= 0){
             Debug.Log("hehhhh");
             health = 0;
+            isDie = true;
             Invoke("Die", 0.5f);
         }
     }
@@ -139,7 +142,7 @@ public class enemy : MonoBehaviour {
             Debug.Log("Parashoot detected ");
             Destroy(gameObject.GetComponent<Rigidbody>());
             Destroy(gameObject.GetComponent<CapsuleCollider>());
-            Destroy(_parashoot.gameObject, _parashoot.gameObject.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0).Length);
+            Destroy(_parashoot.gameObject, _parashoot.gameObject.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.length);
 
         }
     }

@@ -46,8 +46,10 @@ public class PartsTests
         enemy[] soldiers = Object.FindObjectsOfType<enemy>();
         foreach (enemy other in soldiers.Skip(1))
             Object.Destroy(other.gameObject);
+        GameObject aside = (GameObject)Object.Instantiate(Get<EnemyController>().Enemy1, new Vector3(4, 0, 10), Quaternion.identity);
         Do("wait 0.1");
-        Vector3 target = soldiers[0].transform.position;
+        enemy shot = aside.GetComponent<enemy>();
+        Vector3 target = shot.transform.position;
         Follow bullet = Engine.Build(() =>
         {
             Follow follow = Placeholders.Add<Follow>(new GameObject("bullet"));
@@ -59,7 +61,8 @@ public class PartsTests
         Assert.True(bullet.transform.position.z > 0);
         Do("wait 2");
         Assert.False(bullet);
-        Assert.Equal(0f, soldiers[0].Helth.value);
+        Assert.Equal(0f, shot.Helth.value);
+        Assert.Equal(100f, soldiers[0].Helth.value);
         Assert.Equal(1f, Time.timeScale);
     }
 

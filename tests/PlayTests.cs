@@ -131,6 +131,11 @@ public class PlayTests
     {
         UIController ui = Level(1, () => StoreRecord.EquipedGun = 1);
         enemy soldier = OnlyOneSoldier();
+        soldier.GetComponent<Animator>().lengths["Die1"] = 2;
+        MyGuns gun = Get<MyGuns>();
+        float pressed = Time.time;
+        Do("MyGuns.FireButtonFunc");
+        Assert.Equal(gun.PistolTimeDelay, gun.TimeDelay - pressed, 3);
         Do("UIController.FireButtonFunc");
         Assert.Equal("3", ui.bulletcounttxt.text);
         Assert.Contains("Sound: PistolShoot", Output);
@@ -142,9 +147,9 @@ public class PlayTests
         Assert.Equal(new Color(1, 0, 0, 0.8f), Get<MyGuns>().crosshairImg.color);
         Do("UIController.FireButtonFunc", "wait 0.5");
         Assert.Equal(0f, soldier.Helth.value);
-        Do("wait 1.2");
+        Do("wait 1.7");
         Assert.True(soldier);
-        Do("wait 0.4");
+        Do("wait 0.8");
         Assert.False(soldier);
         Assert.Equal(0, GameRecord.tolalEnemies);
         Assert.NotNull(Shown("MissionCompleted"));
@@ -161,11 +166,17 @@ public class PlayTests
         Assert.Contains("Sound: BazukaShoot", Output);
         Assert.Contains("Sound: Tank_and_heli_blast", Output);
         Assert.NotNull(Shown("SmokeParticle"));
+        Get<Tank>().RecieveDamage(10);
         Do("wait 1.1");
         Assert.Null(Shown("tanker"));
         Assert.Null(Shown("SmokeParticle"));
         Assert.Equal(2, GameRecord.tolalEnemies);
-        Assert.Contains("Trying to Invoke method: BulletLauncher.KillTank couldn't be called.", Output);
+
+        Object.Instantiate(Get<EnemyController>().Helicop, new Vector3(0, 0, 4), Quaternion.identity);
+        Do("UIController.ReloadButtonFunc", "wait 2.3", "UIController.FireButtonFunc", "wait 1.1");
+        Assert.Null(Shown("Helicop"));
+        Assert.Equal(1, GameRecord.tolalEnemies);
+        Assert.DoesNotContain("Error", Output);
     }
 
     [Fact]
@@ -275,13 +286,26 @@ public class PlayTests
     {
         UIController ui = Level(1, () => StoreRecord.EquipedArmor = 3);
         enemy soldier = OnlyOneSoldier();
+        Animator anim = soldier.GetComponent<Animator>();
+        anim.lengths["Fire"] = 3;
+        anim.lengths["Die1"] = 20;
         Do("wait 4.7");
         Assert.Equal(100f, ui.Helth.value);
-        Do("wait 5.4");
+        for (int step = 0; step < 54 && ui.Helth.value == 100f; step++)
+            Do("wait 0.1");
         Assert.Equal(99.5f, ui.Helth.value);
         Assert.Contains("Sound: EnemyFiring", Output);
         Assert.Equal(0f, soldier.transform.rotation.eulerAngles.x, 1);
         Assert.Equal(180f, soldier.transform.rotation.eulerAngles.y, 1);
+        Do("wait 2.8");
+        Assert.Equal("Fire", anim.GetCurrentAnimatorClipInfo(0)[0].clip.name);
+        Do("wait 0.4");
+        Assert.Equal("Still", anim.GetCurrentAnimatorClipInfo(0)[0].clip.name);
+
+        soldier.RecieveDamage(100);
+        Do("wait 12");
+        Assert.True(soldier);
+        Assert.Equal(99.5f, ui.Helth.value);
     }
 
     [Fact]
@@ -318,10 +342,15 @@ public class PlayTests
         enemy paratrooper = Soldiers().First(e => e.enemytype == 1);
         Assert.True(paratrooper.transform.position.y > 90);
         Assert.NotNull(paratrooper.GetComponent<Rigidbody>());
-        Do("wait 10");
+        paratrooper._parashoot.GetComponent<Animator>().lengths["Landed"] = 3;
+        for (int step = 0; step < 100 && paratrooper.GetComponent<Rigidbody>() != null; step++)
+            Do("wait 0.1");
         Assert.True(paratrooper.transform.position.y < 0.1f);
         Assert.Null(paratrooper.GetComponent<Rigidbody>());
         Assert.Null(paratrooper.GetComponent<CapsuleCollider>());
+        Do("wait 2.8");
+        Assert.True(paratrooper._parashoot);
+        Do("wait 0.4");
         Assert.False(paratrooper._parashoot);
     }
 
@@ -331,7 +360,10 @@ public class PlayTests
         Level(2);
         Assert.Equal(10, GameRecord.tolalEnemies);
         foreach (enemy e in Soldiers())
+        {
             e.RecieveDamage(100);
+            e.RecieveDamage(50);
+        }
         Do("wait 1.6");
         Assert.Equal(5, GameRecord.tolalEnemies);
         Assert.Equal(5, Soldiers().Length);

@@ -1,6 +1,6 @@
-// Stand-in for Unity's assets, animation, audio and storage (Animator, AudioSource, AudioClip,
-// Sprite, TextAsset, Gizmos, SerializeField, PlayerPrefs, Resources). Nothing is drawn or heard:
-// a played sound is logged. Not Unity's code.
+// Stand-in for Unity's assets, animation, audio and storage (Animator, AnimationClip, AudioSource,
+// AudioClip, Sprite, TextAsset, Gizmos, SerializeField, PlayerPrefs, Resources). Nothing is drawn
+// or heard: a played sound is logged. Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +12,9 @@ namespace UnityEngine
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         string state = "";
+
+        /// <summary>Seconds that a state's clip lasts, where one is given; other clips are blank, of length 0.</summary>
+        internal readonly Dictionary<string, float> lengths = new Dictionary<string, float>();
 
         public void SetBool(string name, bool value)
         {
@@ -32,21 +35,27 @@ namespace UnityEngine
         {
         }
 
-        /// <summary>The clip now playing: one entry.</summary>
+        /// <summary>The clip now playing: one entry, named after its state.</summary>
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
         {
-            return new[] { new AnimatorClipInfo(state) };
+            lengths.TryGetValue(state, out float length);
+            return new[] { new AnimatorClipInfo(new AnimationClip { name = state, length = length }) };
         }
     }
 
     public struct AnimatorClipInfo
     {
-        internal readonly string clip;
+        public AnimationClip clip { get; }
 
-        internal AnimatorClipInfo(string clip)
+        internal AnimatorClipInfo(AnimationClip clip)
         {
             this.clip = clip;
         }
+    }
+
+    public sealed class AnimationClip : Object
+    {
+        public float length { get; internal set; }
     }
 
     public sealed class AudioSource : Behaviour
