@@ -188,8 +188,8 @@ public class BuyBulletsMiniGun : MonoBehaviour {
 			PackImages[i].gameObject.SetActive(false);
 		}
 		
-		// For 8 images, i runs from 1 to 4.
-		for(int i=1 ; i<PackImages.Length-3;i++)
+		// Elements 1 to 3, the first page as Awake leaves it.
+		for(int i=1 ; i<4;i++)
 		{
 			PackImages[i].gameObject.SetActive(true);
 		}

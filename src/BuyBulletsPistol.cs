@@ -188,8 +188,8 @@ public class BuyBulletsPistol : MonoBehaviour {
 			PackImages[i].gameObject.SetActive(false);
 		}
 		
-		// With 8 images, Length - 3 is 5, so elements 1 to 4 are shown.
-		for(int i=1 ; i<PackImages.Length-3;i++)
+		// Elements 1 to 3, the first page as Awake leaves it.
+		for(int i=1 ; i<4;i++)
 		{
 			PackImages[i].gameObject.SetActive(true);
 		}

@@ -194,9 +194,8 @@ public class BuyBulletsSniper : MonoBehaviour {
             PackImages[i].gameObject.SetActive(false);
         }
 
-        // Shows indices 1 up to Length - 4; with seven images that is 1 to 3, the same first page
-        // Awake leaves.
-        for (int i = 1; i < PackImages.Length-3; i++)
+        // Shows indices 1 to 3, the same first page Awake leaves.
+        for (int i = 1; i < 4; i++)
         {
             PackImages[i].gameObject.SetActive(true);
         }

@@ -379,7 +379,10 @@ public class GunsManager : MonoBehaviour
             EquipedButton.gameObject.SetActive(false);
             EquipButton.gameObject.SetActive(true);
             BuyButton.gameObject.SetActive(false);
-
+            for (int i = 1; i < UpgradeBtns.Length; i++)
+            {
+                UpgradeBtns[i].gameObject.SetActive(true);
+            }
 
         }
         else
@@ -736,8 +739,7 @@ public class GunsManager : MonoBehaviour
     public void FireRateButton()
     {
         _refsoundManager.PlayBtnSound();
-        // This checks the fire rate value against slider 1's maxValue.
-        if (MainSliders[2].value >= MainSliders[1].maxValue)
+        if (MainSliders[2].value >= MainSliders[2].maxValue)
         {
             MaxedOut.gameObject.SetActive(true);
         }

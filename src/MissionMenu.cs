@@ -60,12 +60,10 @@ public class MissionMenu : MonoBehaviour
             {
                 minbtnNum = a;
             }
-            // This sits inside the loop, so the lerp runs once per button each frame. The snap
-            // therefore speeds up as buttons are added.
-            if (!drag)
-            {
-                LerptoBtn(minbtnNum * -btndistnc);
-            }
+        }
+        if (!drag)
+        {
+            LerptoBtn(minbtnNum * -btndistnc);
         }
     }
 

@@ -74,10 +74,11 @@ public class Scene02levelCompleted : MonoBehaviour {
             GameRecord.SelectedLevel++;
 
             Debug.Log("Level" + GameRecord.SelectedLevel % 5 + " of mission " + GameRecord.SelectedMission + " is loaded");
-            // Replaying through a mission boundary moves the selected mission on without touching
-            // OpenedLevel.
+            // Replaying through a mission boundary skips the boundary index, as the path above
+            // does, and moves the selected mission on without touching OpenedLevel.
             if (GameRecord.SelectedLevel == GameRecord.SelectedMission * 10)
             {
+                    GameRecord.SelectedLevel++;
                     GameRecord.SelectedMission++;
             }
         }

@@ -225,7 +225,7 @@ public class MenuTests
 
         GameRecord.SelectedLevel = 19;
         Do("Scene01.UpdateLevelRecord");
-        Assert.Equal(20, GameRecord.SelectedLevel);
+        Assert.Equal(21, GameRecord.SelectedLevel);
         Assert.Equal(3, GameRecord.SelectedMission);
         Assert.Equal(11, GameRecord.OpenedLevel);
     }

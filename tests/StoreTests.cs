@@ -213,6 +213,22 @@ public class StoreTests
         Do("BuyBulletsSniper.BackwardArrowButtonFunct");
         Assert.True(Showing(shop.PackImages[2]));
         Assert.False(Showing(shop.PackImages[5]));
+        Assert.False(Showing(shop.PackImages[4]));
+    }
+
+    [Fact]
+    public void TheArrowsPageBackToTheFirstPageTheShopOpenedOn()
+    {
+        foreach ((string gun, string shop) in new[] { ("PistolFunction 1", "BuyBulletsPistol"), ("MiniGunFunction 3", "BuyBulletsMiniGun") })
+        {
+            Start();
+            Do("MainMenu.StoreButton", "GunsMenu." + gun, "GunsMenu.BuybulletsFunc");
+            Assert.NotNull(Shown("PackImages[3]"));
+            Assert.Null(Shown("PackImages[4]"));
+            Do(shop + ".ForwardArrowButtonFunct", shop + ".BackwardArrowButtonFunct");
+            Assert.NotNull(Shown("PackImages[3]"));
+            Assert.Null(Shown("PackImages[4]"));
+        }
     }
 
     [Fact]
